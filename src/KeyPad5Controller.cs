@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// A key press makes sound only on touch; a bump does nothing.
+/// </summary>
+public class KeyPad5Controller : InteractiveObject {
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	
+	public override void triggerAction(string type)
+	{
+		
+		GUIController gui = FindObjectOfType (typeof(GUIController)) as GUIController;
+		if (type.Equals("touch")){
+			AudioSource audiosource = (AudioSource)GetComponent<AudioSource> ();
+			audiosource.Play();
+		}
+	}
+}

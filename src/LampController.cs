@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class LampController : InteractiveObject {
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	/// <summary>
+	/// 1 until the first touch, then 0 so the fusebox hint chain is queued only once.
+	/// </summary>
+	private int firsttime = 1;
+
+	public void OnTriggerEnter (Collider other) {
+		AudioSource audiosource = (AudioSource) GetComponent<AudioSource> ();
+		audiosource.Play ();
+		Debug.Log ("Lamp Controller Trigger");
+	}
+
+	public override void triggerAction(string type)
+	{
+		GUIController gui = FindObjectOfType (typeof(GUIController)) as GUIController;
+		GUIControllerDelayed gui2 = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
+		if (type.Equals("touch")) {
+			if(firsttime == 1){
+				gui.addMessage("It seems like the lights are out");
+
+				// Delays run from now: this shows six seconds later, the next at twelve.
+				gui2.addMessage("Maybe I should check the fusebox", 6000);
+				gui2.addMessage("It's in the kitchen", 12000);
+				firsttime = 0;
+			}else{
+				gui.addMessage ("better check the fusebox in the kitchen");
+			}
+		}
+		if (type.Equals("bump")) {
+			gui.addMessage ("The light switch must be here");
+		}
+	}
+}
