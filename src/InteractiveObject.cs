@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Base for objects that react to touch or bump; entering its trigger sends "bump".
+/// Base for objects that react to touch or bump; entering its trigger sends "bump", a click on it sends "touch".
 /// </summary>
 public class InteractiveObject : MonoBehaviour
 {
@@ -25,5 +25,9 @@ public class InteractiveObject : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other){
 		triggerAction ("bump");
+	}
+
+	public virtual void OnMouseDown(){
+		triggerAction ("touch");
 	}
 }
