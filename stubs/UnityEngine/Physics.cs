@@ -53,7 +53,7 @@ namespace UnityEngine
 			Vector3 from = transform.position;
 			Vector3 to = from + motion;
 			to.y = Math.Max (to.y, 0);
-			foreach (BoxCollider box in Boxes ()) {
+			foreach (BoxCollider box in Physics.Boxes ()) {
 				if (!box.isTrigger && box.Contains (to)) {
 					to.x = from.x;
 					to.z = from.z;
@@ -61,18 +61,13 @@ namespace UnityEngine
 				}
 			}
 			transform.position = to;
-			foreach (BoxCollider box in Boxes ()) {
+			foreach (BoxCollider box in Physics.Boxes ()) {
 				bool now = box.isTrigger && box.Contains (to);
 				if (now && inside.Add (box))
 					Engine.Send (box.gameObject, "OnTriggerEnter", this);
 				else if (!now)
 					inside.Remove (box);
 			}
-		}
-
-		static List<BoxCollider> Boxes ()
-		{
-			return Engine.components.FindAll (c => c is BoxCollider).ConvertAll (c => (BoxCollider)c);
 		}
 	}
 
@@ -107,15 +102,19 @@ namespace UnityEngine
 		public static bool Raycast (Ray ray, out RaycastHit hit, float maxDistance)
 		{
 			hit = new RaycastHit { distance = float.MaxValue };
-			foreach (Component c in Engine.components) {
-				BoxCollider box = c as BoxCollider;
-				if (box == null || box.Contains (ray.origin))
+			foreach (BoxCollider box in Boxes ()) {
+				if (box.Contains (ray.origin))
 					continue;
 				float distance = box.Enter (ray);
 				if (distance >= 0 && distance <= maxDistance && distance < hit.distance)
 					hit = new RaycastHit { point = ray.origin + ray.direction * distance, distance = distance, collider = box };
 			}
 			return hit.collider != null;
+		}
+
+		internal static List<BoxCollider> Boxes ()
+		{
+			return Engine.components.FindAll (c => c is BoxCollider).ConvertAll (c => (BoxCollider)c);
 		}
 	}
 }
