@@ -39,6 +39,7 @@ public class BlindLightController : MonoBehaviour
     private float verticalRotation;
     private float verticalVelocity;
     private float fadeAlpha;
+    private Texture2D texture;
 
     private int isCrouching = 0;
 
@@ -57,8 +58,8 @@ public class BlindLightController : MonoBehaviour
 		}
 		
 		DrawQuad(new Rect(0,0,Screen.width, Screen.height), new Color(1.0f, 0, 0, fadeAlpha));
-		// Fades at 0.1 alpha per second, so a full flash takes about ten seconds.
-		if(fadeAlpha > 0) fadeAlpha -= Time.deltaTime*0.1f;
+		// Fades at 0.1 alpha per second on the repaint, so a full flash takes about ten seconds.
+		if(fadeAlpha > 0 && Event.current.type == EventType.Repaint) fadeAlpha -= Time.deltaTime*0.1f;
 	}
 
 
@@ -149,8 +150,9 @@ public class BlindLightController : MonoBehaviour
 
 	void DrawQuad(Rect position, Color color)
 	{
-		// A new texture is created every GUI call, several times a frame.
-		Texture2D texture = new Texture2D(1, 1);
+		// One texture, created on the first GUI call, is repainted on every call.
+		if (texture == null)
+			texture = new Texture2D(1, 1);
 		texture.SetPixel(0,0,color);
 		texture.Apply();
 		GUI.skin.box.normal.background = texture;

@@ -9,7 +9,7 @@ public class Crosshair : MonoBehaviour {
 	/// </summary>
 	void OnGUI() {
 		
-		GUI.DrawTexture (new Rect (Screen.width-40, Screen.height-40, Screen.width+40, Screen.height+40), tex);
+		GUI.DrawTexture (new Rect (Screen.width-40, Screen.height-40, 40, 40), tex);
 	}
 
 	// Use this for initialization

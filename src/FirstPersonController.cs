@@ -41,6 +41,7 @@ public class FirstPersonController : MonoBehaviour
     private float verticalRotation;
     private float verticalVelocity;
     private float fadeAlpha;
+    private Texture2D texture;
 
     private int isCrouching = 0;
     /// <summary>
@@ -98,7 +99,9 @@ public class FirstPersonController : MonoBehaviour
         float inputModifyFactor = 50;
         float inputX = Input.GetAxis("Horizontal") * inputModifyFactor;
 		float inputZ = Input.GetAxis ("Vertical") * inputModifyFactor;
-        // Gravity builds up even on the ground, but a jump replaces it with jumpSpeed.
+        // Gravity builds up from zero on the ground, and a jump replaces it with jumpSpeed.
+        if (characterController.isGrounded)
+            verticalVelocity = 0;
         verticalVelocity += Physics.gravity.y * Time.deltaTime;
 
         if (characterController.isGrounded && Input.GetButton("Jump"))
@@ -204,14 +207,15 @@ public class FirstPersonController : MonoBehaviour
 		}
 		
 		DrawQuad(new Rect(0,0,Screen.width, Screen.height), new Color(1.0f, 0, 0, fadeAlpha));
-		// Alpha falls 0.1 per second, so a full flash fades in about ten seconds.
-		if(fadeAlpha > 0) fadeAlpha -= Time.deltaTime*0.1f;
+		// Alpha falls 0.1 per second on the repaint, so a full flash fades in about ten seconds.
+		if(fadeAlpha > 0 && Event.current.type == EventType.Repaint) fadeAlpha -= Time.deltaTime*0.1f;
 	}
 
 	void DrawQuad(Rect position, Color color)
 	{
-		// A new 1x1 texture is made on every GUI call.
-		Texture2D texture = new Texture2D(1, 1);
+		// One 1x1 texture, made on the first GUI call, is repainted on every call.
+		if (texture == null)
+			texture = new Texture2D(1, 1);
 		texture.SetPixel(0,0,color);
 		texture.Apply();
 		GUI.skin.box.normal.background = texture;

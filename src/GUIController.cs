@@ -46,9 +46,9 @@ public class GUIController : MonoBehaviour
 
 	void OnGUI ()
 	{
-		// Moves at most one message from the queue per GUI call, so a burst appears one line at a
+		// Moves at most one message from the queue per repaint, so a burst appears one line at a
 		// time.
-		if (onScreen.Count < maxMessagesOnScreen && queue.Count > 0) {
+		if (Event.current.type == EventType.Repaint && onScreen.Count < maxMessagesOnScreen && queue.Count > 0) {
 			string msg = queue.Dequeue ();
 			onScreen.Add (new Message (msg, durationOnScreen));
 		}
@@ -57,9 +57,9 @@ public class GUIController : MonoBehaviour
 			// Centres by about 10 pixels per character; lines stack 30 pixels apart from just
 			// above the middle.
 			GUI.Label (new Rect (Screen.width/2-msg.toString().Length/2*10, Screen.height / 2-50 + (i * lineHeight), lineWidth, lineHeight), msg.toString(), style);
-			// OnGUI can run more than once a frame, so messages may expire sooner than the
-			// duration.
-			msg.reduceDuration(Time.deltaTime*1000);
+			// OnGUI runs more than once a frame, so the duration counts down on the repaint alone.
+			if (Event.current.type == EventType.Repaint)
+				msg.reduceDuration(Time.deltaTime*1000);
 			if(msg.getDuration() <= 0){
 				onScreen.Remove(msg);
 				// Steps back so the item shifted into this index after removal is not skipped.

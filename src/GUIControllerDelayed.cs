@@ -27,8 +27,10 @@ public class GUIControllerDelayed : MonoBehaviour {
 	{
 		for (int i = 0; i < staging.Count; i++) {
 			Message msg = staging[i];
-			// Delays count down from when each message was added, not from the previous message.
-			msg.reduceDuration(Time.deltaTime*1000);
+			// Delays count down from when each message was added, not from the previous message, once
+			// a frame on the repaint.
+			if (Event.current.type == EventType.Repaint)
+				msg.reduceDuration(Time.deltaTime*1000);
 			if(msg.getDuration() <= 0){
 				GUIController gui = FindObjectOfType (typeof(GUIController)) as GUIController;
 				gui.addMessage(msg.toString());

@@ -17,10 +17,11 @@ public class LampController : InteractiveObject {
 	/// </summary>
 	private int firsttime = 1;
 
-	public void OnTriggerEnter (Collider other) {
+	public override void OnTriggerEnter (Collider other) {
 		AudioSource audiosource = (AudioSource) GetComponent<AudioSource> ();
 		audiosource.Play ();
 		Debug.Log ("Lamp Controller Trigger");
+		base.OnTriggerEnter (other);
 	}
 
 	public override void triggerAction(string type)

@@ -58,6 +58,8 @@ public partial class GameTests
 		List<string> lines = Play ("3001");
 		Assert.Equal ("1.00 screen+ ZZZ", lines.First (l => l.Contains ("screen+")));
 		Assert.Contains ("60.00 screen+ [press WASD to move]", lines);
+		// The crosshair is a 40-pixel mark in the bottom-right corner.
+		Assert.Equal (new Rect (984, 728, 40, 40), GUI.textures.Single ());
 	}
 
 	[Fact]
@@ -108,6 +110,7 @@ public partial class GameTests
 		List<string> lines = Play ("200 w", "600");
 		Assert.Equal (1, Count (lines, "screen+ You hit the door!"));
 		Assert.Equal (1, Count (lines, "screen- You hit the door!"));
+		Assert.Equal (10, TimeOf (lines, "screen- You hit the door!") - TimeOf (lines, "screen+ You hit the door!"), 0);
 
 		lines = Play ("190 w", "600", "10 w");
 		Assert.Equal (0, Count (lines, "You hit the door!"));

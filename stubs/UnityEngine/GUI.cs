@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the immediate-mode GUI records the texts drawn in a frame and draws nothing.
+// Stand-in for the Unity engine: the immediate-mode GUI records the texts and textures painted in a frame and draws nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,23 +7,40 @@ namespace UnityEngine
 	{
 		public static GUISkin skin = new GUISkin ();
 
-		/// <summary>The texts drawn in the current frame, for the host to read.</summary>
+		/// <summary>The texts painted in the current frame, for the host to read.</summary>
 		public static List<string> drawn = new List<string> ();
+
+		/// <summary>Where textures were painted in the current frame.</summary>
+		public static List<Rect> textures = new List<Rect> ();
 
 		public static void Label (Rect position, string text, GUIStyle style)
 		{
-			drawn.Add (text);
+			if (Event.current.type == EventType.Repaint)
+				drawn.Add (text);
 		}
 
 		public static void Box (Rect position, string text)
 		{
-			drawn.Add (text);
+			if (Event.current.type == EventType.Repaint)
+				drawn.Add (text);
 		}
 
 		public static void DrawTexture (Rect position, Texture2D image)
 		{
+			if (Event.current.type == EventType.Repaint)
+				textures.Add (position);
 		}
 	}
+
+	/// <summary>The GUI event that the current OnGUI call handles.</summary>
+	public class Event
+	{
+		public static Event current = new Event ();
+
+		public EventType type;
+	}
+
+	public enum EventType { Layout, Repaint }
 
 	public class GUISkin
 	{
