@@ -23,7 +23,7 @@ public class BSGlassController : InteractiveObject
 
 	public void OnTriggerEnter(Collider other){
 		if (!glassFallPlayed) {
-			AudioSource audiosource = (AudioSource)GetComponent<AudioSource> ();
+			AudioSource audiosource = GetComponent<AudioSource> ();
 			audiosource.Play ();
 			// Set before triggerAction so the sound and message cannot repeat on re-entry.
 			glassFallPlayed = true;

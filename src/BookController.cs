@@ -18,7 +18,7 @@ public class BookController : InteractiveObject
 	public override void OnTriggerEnter(Collider other){
 		// The base call raises the "bump" thoughts before the sound starts.
 		base.OnTriggerEnter (other);
-		AudioSource audiosource = (AudioSource)GetComponent<AudioSource> ();
+		AudioSource audiosource = GetComponent<AudioSource> ();
 		audiosource.Play ();
 	}
 	

@@ -16,7 +16,7 @@ public class CabinetSoundController : MonoBehaviour {
 	}
 
 	public void OnTriggerEnter (Collider other) {
-		AudioSource audiosource = (AudioSource) GetComponent<AudioSource> ();
+		AudioSource audiosource = GetComponent<AudioSource> ();
 		audiosource.Play ();
 	}
 }

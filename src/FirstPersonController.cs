@@ -114,7 +114,7 @@ public class FirstPersonController : MonoBehaviour
 
 		// Footsteps play only when walking forward, without restarting a clip already playing.
 		if (inputZ > 0) {
-			AudioSource audiosource = (AudioSource)GetComponent<AudioSource> ();
+			AudioSource audiosource = GetComponent<AudioSource> ();
 			if(!audiosource.isPlaying){
 				audiosource.Play();
 			}

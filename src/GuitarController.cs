@@ -15,7 +15,7 @@ public class GuitarController : InteractiveObject {
 	public override void OnTriggerEnter(Collider other){
 		// Shows the bump thought first, then plays the guitar sound.
 		base.OnTriggerEnter (other);
-		AudioSource audiosource = (AudioSource)GetComponent<AudioSource> ();
+		AudioSource audiosource = GetComponent<AudioSource> ();
 		audiosource.Play ();
 	}
 	

@@ -21,7 +21,7 @@ public class KeyPad2Controller : InteractiveObject {
 		
 		GUIController gui = FindObjectOfType (typeof(GUIController)) as GUIController;
 		if (type.Equals("touch")){
-			AudioSource audiosource = (AudioSource)GetComponent<AudioSource> ();
+			AudioSource audiosource = GetComponent<AudioSource> ();
 			audiosource.Play();
 		}
 	}

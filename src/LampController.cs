@@ -18,7 +18,7 @@ public class LampController : InteractiveObject {
 	private int firsttime = 1;
 
 	public override void OnTriggerEnter (Collider other) {
-		AudioSource audiosource = (AudioSource) GetComponent<AudioSource> ();
+		AudioSource audiosource = GetComponent<AudioSource> ();
 		audiosource.Play ();
 		Debug.Log ("Lamp Controller Trigger");
 		base.OnTriggerEnter (other);

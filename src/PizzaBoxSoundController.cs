@@ -16,7 +16,7 @@ public class PizzaBoxSoundController : InteractiveObject {
 	public override void OnTriggerEnter(Collider other){
 		// The base call queues the bump thought before the sound starts.
 		base.OnTriggerEnter (other);
-		AudioSource audiosource = (AudioSource)GetComponent<AudioSource> ();
+		AudioSource audiosource = GetComponent<AudioSource> ();
 		audiosource.Play ();
 	}
 	

@@ -17,6 +17,6 @@ public class SideTableController : MonoBehaviour
 	}
 
 	public void OnTriggerEnter(Collider other){
-		AudioSource audiosource = (AudioSource)GetComponent<AudioSource> ();
+		AudioSource audiosource = GetComponent<AudioSource> ();
 	}
 }
