@@ -113,13 +113,11 @@ public class BlindLightController : MonoBehaviour
 		Ray dirRay     = new Ray (cameraTransform.position, cameraTransform.forward);
 		RaycastHit hit;
 		float movement = maxmove;
-		float distance = (cameraTransform.position - transform.position).magnitude;
 		if (Physics.Raycast (dirRay, out hit, maxdist))
 		{
 			// Pulls the target back 0.2 * 12 = 2.4 units toward the camera so the light sits in
 			// front of the surface.
 			Vector3 hitPoint = hit.point-0.2f*scale*cameraTransform.forward;
-			string hitString = "hit "+hit.distance;
 			// Larger jumps of the light give a larger movement, capped at maxmove, which dims it
 			// below.
 			movement= (blindLight.transform.position -hitPoint).magnitude*Time.deltaTime*10;
@@ -128,12 +126,10 @@ public class BlindLightController : MonoBehaviour
 			if(interpol > 0.99f) 
 				interpol = 0.99f;
 			blindLight.transform.position = hitPoint*interpol + blindLight.transform.position*(1-interpol);
-			distance = (blindLight.transform.position -transform.position).magnitude;
 		}
 
 		if (movement > maxmove)
 			movement = maxmove;
-		string movstring = "d="+distance+" m="+movement;
 		// Eases intensity 30% per frame toward 1 - movement; still light tends to 1, a capped move
 		// to 0.2.
 		blindLight.intensity = (1-movement)*lightchange + blindLight.intensity*(1-lightchange);

@@ -164,14 +164,11 @@ public class FirstPersonController : MonoBehaviour
 		Ray dirRay     = new Ray (cameraTransform.position, cameraTransform.forward);
 		RaycastHit hit;
 		float movement = maxmove;
-		float distance =
-			(cameraTransform.position - transform.position).magnitude;
 		if (Physics.Raycast (dirRay, out hit, maxdist))
 		{
 			// Backs the target 2.4 units toward the camera so the light stays in front of the
 			// wall.
 			Vector3 hitPoint = hit.point-0.2f*scale*cameraTransform.forward;
-			string hitString = "hit "+hit.distance;
 			// Bigger jumps of the light give bigger movement, which later dims it.
 			movement= (blindLight.transform.position -hitPoint).magnitude*Time.deltaTime*10;
 			float interpol = lightspeed*Time.deltaTime;
@@ -179,13 +176,11 @@ public class FirstPersonController : MonoBehaviour
 			if(interpol > 0.99f) 
 				interpol = 0.99f;
 			blindLight.transform.position = hitPoint*interpol + blindLight.transform.position*(1-interpol);
-			distance = (blindLight.transform.position -transform.position).magnitude;
 		}
 
 		// With the cap of 0.8 the intensity target never falls below 0.2.
 		if (movement > maxmove)
 			movement = maxmove;
-		string movstring = "d="+distance+" m="+movement;
 		// Eases 30% per frame toward 1 - movement; a steady light tends to full intensity.
 		blindLight.intensity = (1-movement)*lightchange + blindLight.intensity*(1-lightchange);
     }

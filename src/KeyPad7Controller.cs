@@ -19,7 +19,6 @@ public class KeyPad7Controller : InteractiveObject {
 	public override void triggerAction(string type)
 	{
 		
-		GUIController gui = FindObjectOfType (typeof(GUIController)) as GUIController;
 		if (type.Equals("touch")){
 			AudioSource audiosource = GetComponent<AudioSource> ();
 			audiosource.Play();

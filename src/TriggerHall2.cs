@@ -24,7 +24,6 @@ public class TriggerHall2 : InteractiveObject
 	public override void triggerAction (string type)
 	{
 		GUIController gui = FindObjectOfType (typeof(GUIController)) as GUIController;
-		GUIControllerDelayed gui2 = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
 		// Touch is ignored so only walking in fires the hint.
 		if (type.Equals ("touch")) {
 			return;
