@@ -28,17 +28,17 @@ public class FuseboxController : InteractiveObject {
 	public override void triggerAction (string type)
 	{
 		GUIController gui = FindObjectOfType (typeof(GUIController)) as GUIController;
-		GUIControllerDelayed gui2 = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
+		GUIControllerDelayed delayedGui = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
 		if (type.Equals ("touch")) {
 			// The first touch runs the story beat once; later touches only confirm and replay the
 			// sound.
 			if(firsttime == 1){
 				gui.addMessage ("Strange! The fusebox seems to be allright?!");
 
-				gui2.addMessage ("Maybe...", 7000);
-				gui2.addMessage ("something's wrong with me...!", 14000);
+				delayedGui.addMessage ("Maybe...", 7000);
+				delayedGui.addMessage ("something's wrong with me...!", 14000);
 				// Comes 21 seconds after the touch, after the ring started at ten seconds.
-				gui2.addMessage ("Of fuck, the phone!",21000);
+				delayedGui.addMessage ("Of fuck, the phone!",21000);
 
 				firsttime = 0;
 				// PlayDelayed takes seconds, so the ringing starts ten seconds after the touch.

@@ -22,11 +22,11 @@ public class GuitarController : InteractiveObject {
 	public override void triggerAction (string type)
 	{
 		GUIController gui = FindObjectOfType (typeof(GUIController)) as GUIController;
-		GUIControllerDelayed gui2 = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
+		GUIControllerDelayed delayedGui = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
 		if (type.Equals ("touch")) {
 			gui.addMessage ("I can feel my guitar!");
 			// Queued on every touch, so repeated touches repeat the hint after five seconds.
-			gui2.addMessage ("the kitchen must be to the right", 5000);
+			delayedGui.addMessage ("the kitchen must be to the right", 5000);
 		}
 		if (type.Equals ("bump")) {
 			gui.addMessage ("I don't want to break my guitar");

@@ -27,7 +27,7 @@ public class HeatingController : InteractiveObject {
 			gui.addMessage ("Oh, the radiator is warm");
 		}
 		// Queues the same delayed text after one second on every touch or bump.
-		GUIControllerDelayed gui2 = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
-		gui2.addMessage ("test", 1000);
+		GUIControllerDelayed delayedGui = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
+		delayedGui.addMessage ("test", 1000);
 	}
 }

@@ -27,14 +27,14 @@ public class LampController : InteractiveObject {
 	public override void triggerAction(string type)
 	{
 		GUIController gui = FindObjectOfType (typeof(GUIController)) as GUIController;
-		GUIControllerDelayed gui2 = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
+		GUIControllerDelayed delayedGui = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
 		if (type.Equals("touch")) {
 			if(firsttime == 1){
 				gui.addMessage("It seems like the lights are out");
 
 				// Delays run from now: this shows six seconds later, the next at twelve.
-				gui2.addMessage("Maybe I should check the fusebox", 6000);
-				gui2.addMessage("It's in the kitchen", 12000);
+				delayedGui.addMessage("Maybe I should check the fusebox", 6000);
+				delayedGui.addMessage("It's in the kitchen", 12000);
 				firsttime = 0;
 			}else{
 				gui.addMessage ("better check the fusebox in the kitchen");

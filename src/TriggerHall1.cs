@@ -24,7 +24,7 @@ public class TriggerHall1 : InteractiveObject
 	public override void triggerAction (string type)
 	{
 		GUIController gui = FindObjectOfType (typeof(GUIController)) as GUIController;
-		GUIControllerDelayed gui2 = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
+		GUIControllerDelayed delayedGui = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
 		// Touch is ignored so only walking into the trigger area fires it.
 		if (type.Equals ("touch")) {
 			return;
@@ -32,7 +32,7 @@ public class TriggerHall1 : InteractiveObject
 		
 		gui.addMessage ("I guess I am in the hallway...");
 		gui.addMessage ("I have got to take a right turn");
-		gui2.addMessage ("I can't wait to have the lights back on!", 5000);
+		delayedGui.addMessage ("I can't wait to have the lights back on!", 5000);
 		// Removes only this component, so the hint fires once while the collider stays in place.
 		Destroy (this);
 	}

@@ -32,7 +32,7 @@ public class TriggerHall3 : InteractiveObject
 	public override void triggerAction (string type)
 	{
 		GUIController gui = FindObjectOfType (typeof(GUIController)) as GUIController;
-		GUIControllerDelayed gui2 = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
+		GUIControllerDelayed delayedGui = FindObjectOfType (typeof(GUIControllerDelayed)) as GUIControllerDelayed;
 		if (type.Equals ("touch")) {
 			return;
 		}
@@ -41,7 +41,7 @@ public class TriggerHall3 : InteractiveObject
 		ring.Stop ();
 		gui.addMessage ("Too late...");
 		gui.addMessage ("The answering machine got it.");
-		gui2.addMessage ("TV's in the kitchen...", 20000);
+		delayedGui.addMessage ("TV's in the kitchen...", 20000);
 		// Unlocks the TV, which refuses to turn on before this point.
 		tv.canBeTurnedOn = 1;
 		voicemail.Play ();
